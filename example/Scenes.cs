@@ -2,6 +2,7 @@
 // hold in public fields, with their components, tags, children, starting states and buttons. No
 // art: objects are names with components.
 using System;
+using System.Linq;
 using UnityEngine;
 
 public partial class Host
@@ -21,6 +22,15 @@ public partial class Host
 		return o;
 	}
 
+	static void Plain(params string[] names)
+	{
+		foreach (var name in names)
+			Make(name);
+	}
+
+	// count objects named name0, name1, ...
+	static GameObject[] Row(string name, int count, bool active = true) => Enumerable.Range(0, count).Select(i => Make(name + i, null, active)).ToArray();
+
 	static GameObject With<T>(GameObject o, bool enabled = true) where T : Behaviour, new()
 	{
 		o.AddComponent<T>().enabled = enabled;
@@ -38,7 +48,7 @@ public partial class Host
 
 	static GameObject Sprite(string name, bool shown = true, GameObject parent = null) => With<SpriteRenderer>(Make(name, parent), shown);
 
-	static GameObject Box(string name, string tag, bool on = true, GameObject parent = null)
+	static GameObject Box(string name, string tag = "Untagged", bool on = true, GameObject parent = null)
 	{
 		var o = With<BoxCollider>(Make(name, parent), on);
 		o.tag = tag;
@@ -62,8 +72,7 @@ public partial class Host
 	void Mainpage()
 	{
 		var s = Script<mainpage>();
-		foreach (var name in new[] { "chick", "title", "privacy policy", "ad free" })
-			Make(name);
+		Plain("chick", "title", "privacy policy", "ad free");
 		Button("Play", s, "Play_buton");
 		Button("Rate", s, "Rate_buton");
 		Button("More", s, "more_buton");
@@ -71,10 +80,6 @@ public partial class Host
 		Effect("Hit_01");
 	}
 
-	void Scene1() { }
-	void Scene2() { }
-	void Scene3() { }
-	void Scene4() { }
 	void Scene5() { }
 	void Scene6() { }
 	void Scene7() { }

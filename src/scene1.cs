@@ -62,8 +62,9 @@ public class scene1 : MonoBehaviour {
 			GameObject.Find("hand").transform.position = new Vector2(-0.22f,0.32f);
 			for(int num = 1; num <= 8 ; num++)
 			{  GameObject.Find ("egg-"+num).GetComponent<BoxCollider>().enabled = true; }
+			butn = 2; off.GetComponent<tk2dButton>().enabled = true;
 		}
-		if(butn == 2)
+		else if(butn == 2)
 		{ 
 			yield return new WaitForSeconds(0.2f);
 			iTween.MoveTo(GameObject.Find ("rail"),iTween.Hash("x",12f,"easetype",iTween.EaseType.linear,"time",3f));

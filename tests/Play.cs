@@ -24,13 +24,16 @@ class Play
 		}
 	}
 
-	// Runs the commands and returns what they printed.
+	// Runs the commands and returns what they printed; a script's exception or a refused tap fails the test.
 	public string Do(params string[] lines)
 	{
 		int start = output.GetStringBuilder().Length;
 		foreach (var line in lines)
 			host.Execute(line);
-		return output.ToString().Substring(start);
+		string printed = output.ToString().Substring(start);
+		Assert.DoesNotContain("exception:", printed);
+		Assert.DoesNotContain("enabled button", printed);
+		return printed;
 	}
 
 	public string Show(string name) => Do("show " + name);
