@@ -59,9 +59,12 @@ public partial class Host
 	static T Script<T>() where T : MonoBehaviour, new() => Make(typeof(T).Name).AddComponent<T>();
 
 	// A button whose tap sends message (with item) to the scene's script.
-	static GameObject Button(string name, MonoBehaviour target, string message, int item = 0, bool on = true, bool active = true)
+	static GameObject Button(string name, MonoBehaviour target, string message, int item = 0, bool on = true, bool active = true) =>
+		Arm(Make(name, null, active), target, message, item, on);
+
+	static GameObject Arm(GameObject o, MonoBehaviour target, string message, int item = 0, bool on = true)
 	{
-		var button = Make(name, null, active).AddComponent<tk2dButton>();
+		var button = o.AddComponent<tk2dButton>();
 		button.targetObject = target.gameObject;
 		button.messageName = message;
 		button.itemNumber = item;
@@ -80,10 +83,6 @@ public partial class Host
 		Effect("Hit_01");
 	}
 
-	void Scene5() { }
-	void Scene6() { }
-	void Scene7() { }
-	void Scene8() { }
 	void Scene9() { }
 	void Scene10() { }
 	void Scene11() { }
