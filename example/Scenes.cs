@@ -82,9 +82,4 @@ public partial class Host
 		Sound("click");
 		Effect("Hit_01");
 	}
-
-	void Scene9() { }
-	void Scene10() { }
-	void Scene11() { }
-	void Scene12() { }
 }

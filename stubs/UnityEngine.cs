@@ -229,9 +229,9 @@ namespace UnityEngine
 	/// </summary>
 	public static class Engine
 	{
-		public const double frameTime = 0.02;
+		internal const double frameTime = 0.02;
 		public static TextWriter Out = Console.Out;
-		public static double time { get; private set; }
+		internal static double time { get; private set; }
 		internal static string[] scenes = new string[0];
 		internal static int loadedLevel, pending = -1;
 		internal static readonly List<GameObject> objects = new List<GameObject>();

@@ -115,7 +115,7 @@ public class Scenes5to8Tests
 		var game = new Play("scene6", "itm", 1);
 		game.Do("tap of_b", "wait 2.7");
 		Host.Find("chick-pc-1").tag = "Untagged";
-		game.Do("hit p_colider chick-pc-1");
+		game.Do("hit p_colider chick-pc-1", "wait 0.3");
 		Host.Find("p_colider").tag = "Untagged";
 		game.Do("hit p_colider chick-pc-2", "wait 1");
 		Assert.Equal(0, GameManager.Instance.bowl_move);
