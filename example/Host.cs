@@ -44,9 +44,10 @@ public partial class Host
 					output.WriteLine(words[1] + " and " + words[2] + " can't touch: both must be active with enabled colliders");
 				break;
 			case "send" when words.Length >= 3:
-				var receiver = GameObject.Find(string.Join(" ", words.Skip(1).Take(words.Length - 2)));
+				string name = string.Join(" ", words.Skip(1).Take(words.Length - 2));
+				var receiver = GameObject.Find(name);
 				if (receiver == null)
-					output.WriteLine("no active object " + string.Join(" ", words.Skip(1).Take(words.Length - 2)));
+					output.WriteLine("no active object " + name);
 				else
 					receiver.SendMessage(words[^1]);
 				break;
