@@ -94,6 +94,7 @@ public class scene11 : MonoBehaviour {
 		iTween.ShakeRotation(GameObject.Find("pack-box"),iTween.Hash("amount",new Vector3(2,2,2),"looptype", iTween.LoopType.pingPong,"time",0.3f));
 		} else if (btn == 2) {
 		GameObject.Find("pack-box").GetComponent<tk2dButton>().enabled = false;
+		iTween.Stop(GameObject.Find("pack-box"));
         iTween.MoveTo(GameObject.Find("open"),iTween.Hash("x",2.13f,"time",1f,"Easetype",iTween.EaseType.linear));
 			yield return new WaitForSeconds (1f);
 			// After a 1 s wait the open pack lands on the box. The lid is then shown and the pack
@@ -110,6 +111,7 @@ public class scene11 : MonoBehaviour {
 			iTween.ShakeRotation(GameObject.Find("car-button"),iTween.Hash("amount",new Vector3(2,2,2),"looptype", iTween.LoopType.pingPong,"time",0.3f));			
 		} else if (btn == 3) {
 			GameObject.Find("car-button").GetComponent<tk2dButton>().enabled = false;
+			iTween.Stop(GameObject.Find("car-button"));
 			iTween.MoveTo(GameObject.Find("car"),iTween.Hash("x",3.24f,"y",-1.24f,"Time",3,"Easetype" ,iTween.EaseType.linear));
 			// With "speed" set, the spin rate sets the duration, not a fixed time. Stop is called
 			// once the 3 s drive ends.

@@ -173,6 +173,7 @@ public class scene2 : MonoBehaviour {
 		yield return new WaitForSeconds (2.1f);
 		of_b.SetActive(true);
 		on_b.SetActive(false);
+		GameObject.Find ("belt_snd").GetComponent<AudioSource> ().Stop ();
 		yield return new WaitForSeconds (2.2f);
         iTween.MoveTo(GameObject.Find("next"),iTween.Hash("x",4f,"y",0.52f,"easetype",iTween.EaseType.easeInOutBounce,"time",1.2f));
 

@@ -120,6 +120,7 @@ public class scene4 : MonoBehaviour {
 		
 		// The wheel's pingPong rotation from on_btn never ends on its own; this stop halts it.
 		iTween.Stop(GameObject.Find("wheel"));
+		GameObject.Find("belt_snd").GetComponent<AudioSource>().Stop ();
 		
 		iTween.RotateTo(GameObject.Find("indicator"),iTween.Hash("z",45.0f,"time",1.0f,"easetype",iTween.EaseType.linear));
 		

@@ -15,6 +15,10 @@ public class scene9 : MonoBehaviour
 	// Use this for initialization
 	void Awake()
 	{
+		// All six were done but next was not pressed: start again at the first item, as next_buton does.
+		if (PlayerPrefs.GetInt ("petie") == 7) {
+			PlayerPrefs.SetInt ("petie", 1);
+		}
 		// PlayerPrefs.GetInt returns 0 for a missing key, so on a first run the loop below runs
 		// zero times.
 		if (PlayerPrefs.GetInt ("petie") != 1) {
@@ -43,9 +47,6 @@ public class scene9 : MonoBehaviour
 		{
 			iTween.ScaleTo (GameObject.Find ("gas_rod1"), iTween.Hash ("scale",new Vector3(1.2f,1.2f,1),"looptype",iTween.LoopType.pingPong,"time",0.3f));
 		} 
-		else {
-			PlayerPrefs.SetInt ("petie", (PlayerPrefs.GetInt ("petie")+1));
-		}
 	}
 
 	// Update is called once per frame

@@ -39,6 +39,23 @@ public class Scenes9to12Tests
 	}
 
 	[Fact]
+	public void Scene9ResumesAtTheSavedItemAndStartsAgainOnceAllAreDone()
+	{
+		var game = new Play("scene9", "petie", 6);
+		Assert.Equal(6, PlayerPrefs.GetInt("petie"));
+		game.Do("tap m_of", "wait 3.2", "tap s_on", "wait 4.2");
+		Assert.StartsWith("maachine: active, at (3.60,", game.Show("maachine"));
+		Assert.Contains("SpriteRenderer on", game.Show("t_p6"));
+		game.Do("tap s_of", "wait 2.1");
+		Assert.Contains("at (4.10, -1.10)", game.Show("next"));
+
+		// Left with all six done but before next: the visit starts again at the first item.
+		game = new Play("scene9", "petie", 7);
+		Assert.Equal(1, PlayerPrefs.GetInt("petie"));
+		Assert.Contains("scale (1.20, 1.20)", game.Do("wait 0.3") + game.Show("gas_rod1"));
+	}
+
+	[Fact]
 	public void Scene10MakesTwoRailsOfThreeNuggets()
 	{
 		var game = new Play("scene10", "itm", 1);
